@@ -32,9 +32,7 @@ public class LookAtCameraMapObject : MonoBehaviour {
                 Vector3 vectorToTarget = objectToLook.position - MovingObjects[i].transform.position;
                 float angle = Mathf.Atan2(vectorToTarget.y, vectorToTarget.x) * Mathf.Rad2Deg;
                 Quaternion q = Quaternion.Euler(0, 0, angle);
-                // q[0] is the quaternion's x component, not an angle in degrees, and the y and z
-                // used are quaternion parts too.
-                MovingObjects[i].transform.rotation = Quaternion.Euler(new Vector3(q[0], MovingObjects[i].transform.rotation.y, MovingObjects[i].transform.rotation.z));
+                MovingObjects[i].transform.rotation = q;
             }
         }
 	}
@@ -50,7 +48,7 @@ public class LookAtCameraMapObject : MonoBehaviour {
                Vector3 vectorToTarget = objectToLook.position - MovingObjects[i].transform.position;
                 float angle = Mathf.Atan2(vectorToTarget.y, vectorToTarget.x) * Mathf.Rad2Deg;
                 Quaternion q = Quaternion.Euler(0, 0, angle);
-                MovingObjects[i].transform.rotation = Quaternion.Euler(new Vector3(q[0], MovingObjects[i].transform.rotation.y, MovingObjects[i].transform.rotation.z));
+                MovingObjects[i].transform.rotation = q;
             }
            
 

@@ -14,7 +14,7 @@ public class RunLevel : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-
+        dicChars = SQLiteQueriesClass.getRequeriments(level);
     }
 
     // Update is called once per frame

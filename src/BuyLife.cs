@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BuyLife : MonoBehaviour
+{
+    public LifeShowGet LifeWindowController;
+}

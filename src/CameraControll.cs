@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CameraControll : MonoBehaviour
+{
+    public GameHuds gameHuds;
+}

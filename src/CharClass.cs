@@ -1,0 +1,7 @@
+/// <summary>
+/// How many of one char the player owns.
+/// </summary>
+public class CharClass
+{
+    public int Cant;
+}

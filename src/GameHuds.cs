@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GameHuds : MonoBehaviour
+{
+    public Image conditionsBackPanel;
+}

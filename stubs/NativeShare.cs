@@ -1,0 +1,12 @@
+// Stand-in for the NativeShare plug-in (no device here): Share logs what would go to the share sheet.
+using UnityEngine;
+
+public class NativeShare
+{
+    string file, subject, text;
+
+    public NativeShare AddFile(string filePath) { file = filePath; return this; }
+    public NativeShare SetSubject(string subject) { this.subject = subject; return this; }
+    public NativeShare SetText(string text) { this.text = text; return this; }
+    public void Share() => Debug.Log("Share: " + subject + " | " + text + " | " + file);
+}
