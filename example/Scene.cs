@@ -20,7 +20,7 @@ public static class Scene
         SceneManager.activeSceneName = "Map";
         Transform game = Root("GameControll"), camera = Root("Camera"), canvas = Root("Canvas"), map = Root("Map");
 
-        GameControll control = Add<GameControll>(game, "GameControll");
+        GameControll control = game.gameObject.AddComponent<GameControll>();
         control.level = 1;
         foreach (Type type in new[] { typeof(QuickSDKTools), typeof(EventHandleQSDK), typeof(SellItemIAP_Promo), typeof(ReloadEvent), typeof(Reset) })
             game.gameObject.AddComponent(type);
@@ -32,8 +32,8 @@ public static class Scene
 
         camera.gameObject.tag = "MainCamera";
         camera.position = new Vector3(0f, 0f, -10f);
-        Add<Camera>(camera, "Camera");
-        ScreenShoot screenShoot = Add<ScreenShoot>(camera, "Camera");
+        camera.gameObject.AddComponent<Camera>();
+        ScreenShoot screenShoot = camera.gameObject.AddComponent<ScreenShoot>();
         screenShoot.enableItems = new[] { Node(canvas, "ShareItems", false) };
         screenShoot.disableItems = new[] { Node(canvas, "PhotoButton") };
 
@@ -214,16 +214,12 @@ public static class Scene
         return root.transform;
     }
 
-    // Returns the object of that name under parent, made if missing, with the components added.
+    // Makes an object under parent with the components added; they wake when the scene is activated.
     static GameObject Node(Transform parent, string name, bool active = true, params Type[] components)
     {
-        GameObject node = parent.gameObject.name == name ? parent.gameObject : null;
-        if (node == null)
-        {
-            node = new GameObject(name, Array.FindAll(components, t => t == typeof(RectTransform)));
-            node.SetActive(active);
-            node.transform.parent = parent;
-        }
+        GameObject node = new GameObject(name, Array.FindAll(components, t => t == typeof(RectTransform)));
+        node.SetActive(active);
+        node.transform.parent = parent;
         foreach (Type type in components)
             if (type != typeof(RectTransform)) node.AddComponent(type);
         return node;
@@ -232,7 +228,7 @@ public static class Scene
     static T Add<T>(Transform parent, string name, params Type[] more) where T : Component
     {
         GameObject node = Node(parent, name);
-        T made = node.GetComponent<T>() ?? node.AddComponent<T>();
+        T made = node.AddComponent<T>();
         foreach (Type type in more) node.AddComponent(type);
         return made;
     }

@@ -46,8 +46,8 @@ namespace UnityEngine
             }
             coroutines.RemoveAll(c => c.done);
             Tick?.Invoke(FrameTime);
-            foreach (MonoBehaviour behaviour in Behaviours())
-                if (behaviour.GetComponent<Camera>() != null) Send(behaviour, "OnPostRender");
+            foreach (MonoBehaviour behaviour in live)
+                if (behaviour.gameObject.activeInHierarchy && behaviour.GetComponent<Camera>() != null) Send(behaviour, "OnPostRender");
             DestroyPending();
         }
 
