@@ -53,6 +53,7 @@ public class ScreenShoot : MonoBehaviour
     {
         if (grab)
         {
+            if (Sceenshot != null) Destroy(Sceenshot);
             Sceenshot = new Texture2D(width-1, height, TextureFormat.RGB24, false);
             Sceenshot.ReadPixels(new Rect(0, 0, width-1, height), 0, 0);
             Sceenshot.Apply();
