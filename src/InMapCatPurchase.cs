@@ -122,10 +122,7 @@ public class InMapCatPurchase : MonoBehaviour
         Spine.Unity.SkeletonAnimation skeletonAnimation =tempCat.GetComponent<Spine.Unity.SkeletonAnimation>();
         if (tempCat.activeSelf == true && skeletonAnimation!=null)
         {
-            // Upper bound 8 is exclusive and matches the eight names below; changing the list
-            // requires changing this bound.
-            int RandomNumber = Random.Range(0, 8);
-            skeletonAnimation.AnimationName = animations[RandomNumber];
+            skeletonAnimation.AnimationName = animations[Random.Range(0, animations.Length)];
         }
 
     }
