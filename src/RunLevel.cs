@@ -52,7 +52,6 @@ public class RunLevel : MonoBehaviour
             foreach (string key in dicList2)
             {
 
-                int quantity = dicChars[key];
                 CharClass charClass = dicClassForCompare[key];
 
                 SQLiteQueriesClass.setChar(key, charClass.Cant - dicChars[key]);
