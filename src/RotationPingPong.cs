@@ -27,11 +27,11 @@ public class RotationPingPong : MonoBehaviour
     {
         if(dir == true)
         {
-            transform.DOLocalRotate(new Vector3(0f, 0f, 07f),speed, RotateMode.Fast).OnComplete(() => rotatePP(!dir, speed)).SetEase(Ease.InOutSine, 1, -1);
+            transform.DOLocalRotate(new Vector3(0f, 0f, 7f),speed, RotateMode.Fast).OnComplete(() => rotatePP(!dir, speed)).SetEase(Ease.InOutSine, 1, -1);
         }
         else
         {
-            transform.DOLocalRotate(new Vector3(0f, 0f, -07f), speed, RotateMode.Fast).OnComplete(() => rotatePP(!dir, speed)).SetEase(Ease.InOutSine, 1, -1);
+            transform.DOLocalRotate(new Vector3(0f, 0f, -7f), speed, RotateMode.Fast).OnComplete(() => rotatePP(!dir, speed)).SetEase(Ease.InOutSine, 1, -1);
         }
     }
 }
